@@ -27,11 +27,11 @@ namespace daldaNo.Helpers
             object converted;
             System.Reflection.PropertyInfo pi;
 
-            foreach (object t1 in list)
+            foreach (object item in list)
             {
                 // Convert.ChangeType needs each item to be IConvertible or already of type t;
                 // otherwise it throws InvalidCastException.
-                converted = Convert.ChangeType(t1, t);
+                converted = Convert.ChangeType(item, t);
                 // The lookup is case-sensitive and public-instance only, so a name that matches
                 // nothing gives null here and the next line throws NullReferenceException.
                 pi = t.GetProperty(propertyName);
